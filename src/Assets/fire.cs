@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class fire : MonoBehaviour
+{
+    public Slider slider;
+    
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        if (AnimText.lose == false)
+        {
+            slider.value -= 0.0005f;
+
+            if (slider.value != 0)
+            {
+                transform.localScale -= Vector3.one * 0.0001f;
+            }
+        }
+    }
+}
