@@ -13,6 +13,7 @@ public class PlayerMove : MonoBehaviour
     public Text mainText;
     public Text treeText;
     public int score;
+    public bool chop;
     
     void Start()
     {
@@ -42,6 +43,7 @@ public class PlayerMove : MonoBehaviour
             if (Input.GetKeyDown(KeyCode.E) && tree == true)
             {
                 main.SetActive(false);
+                chop = true;
             }
         }
     }
@@ -58,8 +60,9 @@ public class PlayerMove : MonoBehaviour
         {
             tree = true;
             
-            if (Input.GetKeyDown(KeyCode.E))
+            if (chop)
             {
+                chop = false;
                 collision.gameObject.SetActive(false);
                 main.SetActive(false);
                 score += 1;
@@ -79,8 +82,6 @@ public class PlayerMove : MonoBehaviour
             if (Input.GetKeyDown(KeyCode.Q))
             {
                 collision.GetComponent<fire>().slider.value += score * 0.0005f;
-                score = 0;
-                treeText.text = score + "x";
 
                 if (collision.transform.localScale.x < 0.3120916f)
                 {
@@ -91,6 +92,8 @@ public class PlayerMove : MonoBehaviour
                         collision.transform.localScale = Vector3.one * (0.3120916f);
                     }
                 }
+                score = 0;
+                treeText.text = score + "x";
             }
         }
     }
@@ -100,6 +103,7 @@ public class PlayerMove : MonoBehaviour
         if (collision.gameObject.tag == "tree")
         {
             tree = false;
+            chop = false;
         }
     }
     

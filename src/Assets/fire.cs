@@ -14,11 +14,11 @@ public class fire : MonoBehaviour
     {
         if (AnimText.lose == false)
         {
-            slider.value -= 0.0005f;
+            slider.value -= 0.025f * Time.deltaTime;
 
             if (slider.value != 0)
             {
-                transform.localScale -= Vector3.one * 0.0001f;
+                transform.localScale -= Vector3.one * 0.005f * Time.deltaTime;
             }
         }
     }
