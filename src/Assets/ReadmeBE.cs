@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 
-public class ReadmeBE3 : ScriptableObject
+public class ReadmeBE : ScriptableObject
 {
 	public Texture2D icon;
 	
