@@ -9,9 +9,9 @@ public class ActiveTree : MonoBehaviour
 
     void Start()
     {
-        StartCoroutine(Str());
+        StartCoroutine(GrowTrees());
     }
-    IEnumerator Str()
+    IEnumerator GrowTrees()
     {
         while (true)
         {
